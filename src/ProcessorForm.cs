@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace Amadeus
+{
+    public partial class ProcessorForm : Form
+    {
+        public ProcessorForm()
+        {
+            InitializeComponent();
+        }
+    }
+}
