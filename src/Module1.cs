@@ -49,10 +49,10 @@ namespace Amadeus
             chordnotes.Add("A7", new string[] { "A4", "C#5", "E5", "G5" });
             chordnotes.Add("Dm", new string[] { "D5", "F5", "A5", "D6" });
             chordnotes.Add("D", new string[] { "D5", "F#5", "A5", "D6" });
-            chordnotes.Add("D7", new string[] { "D5", "F5", "A5", "C6" });
+            chordnotes.Add("D7", new string[] { "D5", "F#5", "A5", "C6" });
             chordnotes.Add("F", new string[] { "F4", "A4", "C5", "F5" });
             // Chord voicings are four notes each. Beat indexes 0 to 3 below rely on that length.
-            chordnotes.Add("C", new string[] { "C5", "E5", "G5", "C5" });
+            chordnotes.Add("C", new string[] { "C5", "E5", "G5", "C6" });
             chordnotes.Add("G", new string[] { "G4", "B4", "D5", "G5" });
             chordnotes.Add("B7", new string[] { "B4", "D#5", "F#5", "A5" });
             chordnotes.Add("C7", new string[] { "C5", "E5", "G5", "A#5" });

@@ -127,7 +127,7 @@ namespace Amadeus
                     }
                 }
 
-                buffer[bufferPtr] = value;
+                buffer[bufferPtr] = value * volume;
 
                 beatSampleNo++;
                 sampleNo++;

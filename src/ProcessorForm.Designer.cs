@@ -29,6 +29,12 @@ namespace Amadeus
         private void InitializeComponent()
         {
             this.patternTextBox = new System.Windows.Forms.TextBox();
+            this.playerGroupBox = new System.Windows.Forms.GroupBox();
+            this.moduleComboBox = new System.Windows.Forms.ComboBox();
+            this.playButton = new System.Windows.Forms.Button();
+            this.pauseButton = new System.Windows.Forms.Button();
+            this.stopButton = new System.Windows.Forms.Button();
+            this.playerGroupBox.SuspendLayout();
             this.SuspendLayout();
             // 
             // patternTextBox
@@ -46,14 +52,73 @@ namespace Amadeus
             this.patternTextBox.TabIndex = 0;
             this.patternTextBox.WordWrap = false;
             // 
+            // playerGroupBox
+            // 
+            this.playerGroupBox.Controls.Add(this.moduleComboBox);
+            this.playerGroupBox.Controls.Add(this.playButton);
+            this.playerGroupBox.Controls.Add(this.pauseButton);
+            this.playerGroupBox.Controls.Add(this.stopButton);
+            this.playerGroupBox.Location = new System.Drawing.Point(12, 12);
+            this.playerGroupBox.Name = "playerGroupBox";
+            this.playerGroupBox.Size = new System.Drawing.Size(246, 80);
+            this.playerGroupBox.TabIndex = 1;
+            this.playerGroupBox.TabStop = false;
+            this.playerGroupBox.Text = "Player";
+            // 
+            // moduleComboBox
+            // 
+            this.moduleComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.moduleComboBox.FormattingEnabled = true;
+            this.moduleComboBox.Items.AddRange(new object[] {
+            "Module1",
+            "Module2",
+            "Module3"});
+            this.moduleComboBox.Location = new System.Drawing.Point(6, 19);
+            this.moduleComboBox.Name = "moduleComboBox";
+            this.moduleComboBox.Size = new System.Drawing.Size(234, 21);
+            this.moduleComboBox.TabIndex = 0;
+            this.moduleComboBox.SelectedIndexChanged += new System.EventHandler(this.moduleComboBox_SelectedIndexChanged);
+            // 
+            // playButton
+            // 
+            this.playButton.Location = new System.Drawing.Point(6, 46);
+            this.playButton.Name = "playButton";
+            this.playButton.Size = new System.Drawing.Size(75, 23);
+            this.playButton.TabIndex = 1;
+            this.playButton.Text = "Play";
+            this.playButton.UseVisualStyleBackColor = true;
+            this.playButton.Click += new System.EventHandler(this.playButton_Click);
+            // 
+            // pauseButton
+            // 
+            this.pauseButton.Location = new System.Drawing.Point(85, 46);
+            this.pauseButton.Name = "pauseButton";
+            this.pauseButton.Size = new System.Drawing.Size(75, 23);
+            this.pauseButton.TabIndex = 2;
+            this.pauseButton.Text = "Pause";
+            this.pauseButton.UseVisualStyleBackColor = true;
+            this.pauseButton.Click += new System.EventHandler(this.pauseButton_Click);
+            // 
+            // stopButton
+            // 
+            this.stopButton.Location = new System.Drawing.Point(165, 46);
+            this.stopButton.Name = "stopButton";
+            this.stopButton.Size = new System.Drawing.Size(75, 23);
+            this.stopButton.TabIndex = 3;
+            this.stopButton.Text = "Stop";
+            this.stopButton.UseVisualStyleBackColor = true;
+            this.stopButton.Click += new System.EventHandler(this.stopButton_Click);
+            // 
             // ProcessorForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1004, 560);
             this.Controls.Add(this.patternTextBox);
+            this.Controls.Add(this.playerGroupBox);
             this.Name = "ProcessorForm";
             this.Text = "Amadeus";
+            this.playerGroupBox.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -62,5 +127,10 @@ namespace Amadeus
         #endregion
 
         internal System.Windows.Forms.TextBox patternTextBox;
+        private System.Windows.Forms.GroupBox playerGroupBox;
+        internal System.Windows.Forms.ComboBox moduleComboBox;
+        internal System.Windows.Forms.Button playButton;
+        internal System.Windows.Forms.Button pauseButton;
+        internal System.Windows.Forms.Button stopButton;
     }
 }

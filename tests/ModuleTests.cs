@@ -43,6 +43,17 @@ namespace Amadeus.Tests
         }
 
         [Fact]
+        public void Module1ArpeggiatesTheChosenChordWhenAutoIsNot1()
+        {
+            var module = new Module1();
+            module.SetParameter("auto", "0");
+            module.SetParameter("chord", "D7");
+            Assert.Equal(new[] { "D5", "F#5", "A5", "C6" }, Beats(module, 4).Select((c, i) => c[i]));
+            module.SetParameter("chord", "C");
+            Assert.Equal(new[] { "C5", "E5", "G5", "C6" }, Beats(module, 4).Select((c, i) => c[i]));
+        }
+
+        [Fact]
         public void Module2WalksTheScaleUpAndBackWithARestOnBeat15()
         {
             var notes = Beats(new Module2(), 17).Select(c => c[0]).ToArray();

@@ -1,0 +1,80 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using NAudio.Wave;
+using Xunit;
+
+namespace Amadeus.Tests
+{
+    /// <summary>
+    /// Drives the main window as a user does; the playback threads append rows through BeginInvoke,
+    /// so the tests pump the window's messages while they wait.
+    /// </summary>
+    public class ProcessorFormTests
+    {
+        static void PumpUntil(Func<bool> done)
+        {
+            var clock = Stopwatch.StartNew();
+            while (!done() && clock.Elapsed.TotalSeconds < 20)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// What the sound device played (the stand-in writes it to waveout.wav).
+        /// </summary>
+        static float[] DeviceOutput()
+        {
+            using (var reader = new AudioFileReader("waveout.wav"))
+            {
+                var samples = new float[reader.Length / 4];
+                return samples.Take(reader.Read(samples, 0, samples.Length)).ToArray();
+            }
+        }
+
+        static double Frequency(float[] samples, int from, int to)
+        {
+            int crossings = 0;
+            for (int i = from + 1; i < to; i++)
+            {
+                if (samples[i - 1] < 0 && samples[i] >= 0) crossings++;
+            }
+            return crossings * 44100.0 / (to - from);
+        }
+
+        [Fact]
+        public void Module2PlaysItsScaleIntoThePatternAndToTheDevice()
+        {
+            using (var form = new ProcessorForm())
+            {
+                form.Show();
+                form.moduleComboBox.SelectedIndex = 1;
+                form.playButton.PerformClick();
+                PumpUntil(() => form.patternTextBox.Lines.Length > 4);
+                form.stopButton.PerformClick();
+                // Play after Stop starts again from the first beat in a cleared box.
+                form.playButton.PerformClick();
+                PumpUntil(() => form.patternTextBox.Lines.Length > 3);
+                form.stopButton.PerformClick();
+
+                var rows = form.patternTextBox.Lines;
+                Assert.Equal("|C-401v64..." + string.Concat(Enumerable.Repeat("|...........", 7)), rows[0]);
+                Assert.StartsWith("|D-401v64...|", rows[1]);
+                Assert.StartsWith("|E-401v64...|", rows[2]);
+                Assert.Single(rows, r => r.StartsWith("|C-4"));
+            }
+
+            // At 120 bpm beats fall 2646000 / 120 = 22050 samples apart, and each voice reads the
+            // A4 tone at the speed of its pitch: C4 261.6 Hz, then D4 293.7 Hz.
+            var played = DeviceOutput();
+            Assert.InRange(Frequency(played, 5000, 21000), 257, 266);
+            Assert.InRange(Frequency(played, 27050, 43050), 289, 298);
+            Assert.InRange(played.Max(s => Math.Abs(s)), 0.01f, 1f);
+        }
+    }
+}
