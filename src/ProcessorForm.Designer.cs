@@ -34,7 +34,12 @@ namespace Amadeus
             this.playButton = new System.Windows.Forms.Button();
             this.pauseButton = new System.Windows.Forms.Button();
             this.stopButton = new System.Windows.Forms.Button();
+            this.parameterGrid = new System.Windows.Forms.DataGridView();
+            this.nameColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.valueColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.parameterMessageLabel = new System.Windows.Forms.Label();
             this.playerGroupBox.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.parameterGrid)).BeginInit();
             this.SuspendLayout();
             // 
             // patternTextBox
@@ -58,9 +63,11 @@ namespace Amadeus
             this.playerGroupBox.Controls.Add(this.playButton);
             this.playerGroupBox.Controls.Add(this.pauseButton);
             this.playerGroupBox.Controls.Add(this.stopButton);
+            this.playerGroupBox.Controls.Add(this.parameterGrid);
+            this.playerGroupBox.Controls.Add(this.parameterMessageLabel);
             this.playerGroupBox.Location = new System.Drawing.Point(12, 12);
             this.playerGroupBox.Name = "playerGroupBox";
-            this.playerGroupBox.Size = new System.Drawing.Size(246, 80);
+            this.playerGroupBox.Size = new System.Drawing.Size(246, 290);
             this.playerGroupBox.TabIndex = 1;
             this.playerGroupBox.TabStop = false;
             this.playerGroupBox.Text = "Player";
@@ -109,6 +116,41 @@ namespace Amadeus
             this.stopButton.UseVisualStyleBackColor = true;
             this.stopButton.Click += new System.EventHandler(this.stopButton_Click);
             // 
+            // parameterGrid
+            // 
+            this.parameterGrid.AllowUserToAddRows = false;
+            this.parameterGrid.AllowUserToDeleteRows = false;
+            this.parameterGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.parameterGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.nameColumn,
+            this.valueColumn});
+            this.parameterGrid.Location = new System.Drawing.Point(6, 75);
+            this.parameterGrid.Name = "parameterGrid";
+            this.parameterGrid.RowHeadersVisible = false;
+            this.parameterGrid.Size = new System.Drawing.Size(234, 160);
+            this.parameterGrid.TabIndex = 4;
+            this.parameterGrid.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.parameterGrid_CellValueChanged);
+            // 
+            // nameColumn
+            // 
+            this.nameColumn.HeaderText = "Name";
+            this.nameColumn.Name = "nameColumn";
+            this.nameColumn.ReadOnly = true;
+            // 
+            // valueColumn
+            // 
+            this.valueColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
+            this.valueColumn.HeaderText = "Value";
+            this.valueColumn.Name = "valueColumn";
+            // 
+            // parameterMessageLabel
+            // 
+            this.parameterMessageLabel.ForeColor = System.Drawing.Color.Red;
+            this.parameterMessageLabel.Location = new System.Drawing.Point(6, 241);
+            this.parameterMessageLabel.Name = "parameterMessageLabel";
+            this.parameterMessageLabel.Size = new System.Drawing.Size(234, 40);
+            this.parameterMessageLabel.TabIndex = 5;
+            // 
             // ProcessorForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -119,6 +161,7 @@ namespace Amadeus
             this.Name = "ProcessorForm";
             this.Text = "Amadeus";
             this.playerGroupBox.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.parameterGrid)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -132,5 +175,9 @@ namespace Amadeus
         internal System.Windows.Forms.Button playButton;
         internal System.Windows.Forms.Button pauseButton;
         internal System.Windows.Forms.Button stopButton;
+        internal System.Windows.Forms.DataGridView parameterGrid;
+        private System.Windows.Forms.DataGridViewTextBoxColumn nameColumn;
+        private System.Windows.Forms.DataGridViewTextBoxColumn valueColumn;
+        internal System.Windows.Forms.Label parameterMessageLabel;
     }
 }

@@ -37,6 +37,35 @@ namespace Amadeus
             player = new Player(module, () => BeginInvoke(new Action(patternTextBox.Clear)),
                 (ref int bpm, ref string[] channels) =>
                     AppendRow(string.Concat(channels.Select(c => Helper.IsNote(c) ? Helper.ToMPT(c, 64) : EmptyCell))));
+
+            parameterGrid.Rows.Clear();
+            foreach (var name in module.GetParameterNames())
+            {
+                parameterGrid.Rows.Add(name, module.GetParameter(name));
+            }
+            parameterMessageLabel.Text = "";
+        }
+
+        /// <summary>
+        /// An edited value is stored only when the module accepts it; otherwise the cell gets the
+        /// stored value back and the module's message is shown.
+        /// </summary>
+        private void parameterGrid_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.ColumnIndex != valueColumn.Index) return;
+            var cells = parameterGrid.Rows[e.RowIndex].Cells;
+            var name = (string)cells[nameColumn.Index].Value;
+            var value = Convert.ToString(cells[valueColumn.Index].Value);
+            string message;
+            if (module.ValidateParameter(name, value, out message))
+            {
+                module.SetParameter(name, value);
+            }
+            else
+            {
+                cells[valueColumn.Index].Value = module.GetParameter(name);
+            }
+            parameterMessageLabel.Text = message;
         }
 
         private void playButton_Click(object sender, EventArgs e)

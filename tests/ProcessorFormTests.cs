@@ -17,12 +17,12 @@ namespace Amadeus.Tests
         static void PumpUntil(Func<bool> done)
         {
             var clock = Stopwatch.StartNew();
-            while (!done() && clock.Elapsed.TotalSeconds < 20)
+            do
             {
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
-            Application.DoEvents();
+            while (!done() && clock.Elapsed.TotalSeconds < 20);
         }
 
         /// <summary>
@@ -75,6 +75,30 @@ namespace Amadeus.Tests
             Assert.InRange(Frequency(played, 5000, 21000), 257, 266);
             Assert.InRange(Frequency(played, 27050, 43050), 289, 298);
             Assert.InRange(played.Max(s => Math.Abs(s)), 0.01f, 1f);
+        }
+    
+
+        [Fact]
+        public void ParameterGridStoresWhatTheModuleAcceptsAndRefusesTheRest()
+        {
+            using (var form = new ProcessorForm())
+            {
+                form.moduleComboBox.SelectedIndex = 1;
+                var key = form.parameterGrid.Rows[0].Cells[1];
+                var scale = form.parameterGrid.Rows[1].Cells[1];
+                Assert.Equal("C4", key.Value);
+
+                key.Value = "D4";
+                Assert.Equal(new[] { "D4", "E4", "F#4" }, ModuleTests.Beats(form.module, 3).Select(c => c[0]));
+
+                key.Value = "H4";
+                Assert.Equal("Must be a note. Eg. 'C4'", form.parameterMessageLabel.Text);
+                scale.Value = "*x";
+                Assert.StartsWith("Valid characters are '*'", form.parameterMessageLabel.Text);
+                Assert.Equal(new object[] { "D4", "*-*-**-*-*-**" }, new[] { key.Value, scale.Value });
+                Assert.Equal("D4", form.module.GetParameter("key"));
+                Assert.Equal("*-*-**-*-*-**", form.module.GetParameter("scale"));
+            }
         }
     }
 }
