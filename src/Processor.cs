@@ -20,6 +20,7 @@ namespace Amadeus
         {
             this.reader = reader;
             this.sampleProvider = reader.ToMono();
+            SetWaveFormat(reader.WaveFormat.SampleRate, 1);
             this.process = process;
         }
 

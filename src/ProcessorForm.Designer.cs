@@ -38,8 +38,14 @@ namespace Amadeus
             this.nameColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.valueColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.parameterMessageLabel = new System.Windows.Forms.Label();
+            this.processorGroupBox = new System.Windows.Forms.GroupBox();
+            this.openButton = new System.Windows.Forms.Button();
+            this.processPlayButton = new System.Windows.Forms.Button();
+            this.processStopButton = new System.Windows.Forms.Button();
+            this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
             this.playerGroupBox.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.parameterGrid)).BeginInit();
+            this.processorGroupBox.SuspendLayout();
             this.SuspendLayout();
             // 
             // patternTextBox
@@ -151,6 +157,52 @@ namespace Amadeus
             this.parameterMessageLabel.Size = new System.Drawing.Size(234, 40);
             this.parameterMessageLabel.TabIndex = 5;
             // 
+            // processorGroupBox
+            // 
+            this.processorGroupBox.Controls.Add(this.openButton);
+            this.processorGroupBox.Controls.Add(this.processPlayButton);
+            this.processorGroupBox.Controls.Add(this.processStopButton);
+            this.processorGroupBox.Location = new System.Drawing.Point(12, 308);
+            this.processorGroupBox.Name = "processorGroupBox";
+            this.processorGroupBox.Size = new System.Drawing.Size(246, 52);
+            this.processorGroupBox.TabIndex = 2;
+            this.processorGroupBox.TabStop = false;
+            this.processorGroupBox.Text = "Processor";
+            // 
+            // openButton
+            // 
+            this.openButton.Location = new System.Drawing.Point(6, 19);
+            this.openButton.Name = "openButton";
+            this.openButton.Size = new System.Drawing.Size(75, 23);
+            this.openButton.TabIndex = 0;
+            this.openButton.Text = "Open...";
+            this.openButton.UseVisualStyleBackColor = true;
+            this.openButton.Click += new System.EventHandler(this.openButton_Click);
+            // 
+            // processPlayButton
+            // 
+            this.processPlayButton.Location = new System.Drawing.Point(85, 19);
+            this.processPlayButton.Name = "processPlayButton";
+            this.processPlayButton.Size = new System.Drawing.Size(75, 23);
+            this.processPlayButton.TabIndex = 1;
+            this.processPlayButton.Text = "Play";
+            this.processPlayButton.UseVisualStyleBackColor = true;
+            this.processPlayButton.Click += new System.EventHandler(this.processPlayButton_Click);
+            // 
+            // processStopButton
+            // 
+            this.processStopButton.Location = new System.Drawing.Point(165, 19);
+            this.processStopButton.Name = "processStopButton";
+            this.processStopButton.Size = new System.Drawing.Size(75, 23);
+            this.processStopButton.TabIndex = 2;
+            this.processStopButton.Text = "Stop";
+            this.processStopButton.UseVisualStyleBackColor = true;
+            this.processStopButton.Click += new System.EventHandler(this.processStopButton_Click);
+            // 
+            // openFileDialog
+            // 
+            this.openFileDialog.Filter = "Audio files (*.wav;*.aif;*.aiff;*.mp3)|*.wav;*.aif;*.aiff;*.mp3|All files (*.*)|*.*";
+            // 
             // ProcessorForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -158,10 +210,12 @@ namespace Amadeus
             this.ClientSize = new System.Drawing.Size(1004, 560);
             this.Controls.Add(this.patternTextBox);
             this.Controls.Add(this.playerGroupBox);
+            this.Controls.Add(this.processorGroupBox);
             this.Name = "ProcessorForm";
             this.Text = "Amadeus";
             this.playerGroupBox.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.parameterGrid)).EndInit();
+            this.processorGroupBox.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -179,5 +233,10 @@ namespace Amadeus
         private System.Windows.Forms.DataGridViewTextBoxColumn nameColumn;
         private System.Windows.Forms.DataGridViewTextBoxColumn valueColumn;
         internal System.Windows.Forms.Label parameterMessageLabel;
+        private System.Windows.Forms.GroupBox processorGroupBox;
+        private System.Windows.Forms.Button openButton;
+        internal System.Windows.Forms.Button processPlayButton;
+        internal System.Windows.Forms.Button processStopButton;
+        private System.Windows.Forms.OpenFileDialog openFileDialog;
     }
 }

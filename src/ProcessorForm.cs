@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using NAudio.Dsp;
+using NAudio.Wave;
 
 namespace Amadeus
 {
@@ -14,6 +16,7 @@ namespace Amadeus
         Module[] modules = { new Module1(), new Module2(), new Module3() };
         internal Module module;
         Player player;
+        Processor processor;
 
         public ProcessorForm()
         {
@@ -70,6 +73,8 @@ namespace Amadeus
 
         private void playButton_Click(object sender, EventArgs e)
         {
+            // The player and the processor share the pattern box (and, off Windows, waveout.wav).
+            processor?.Stop();
             player.Play();
         }
 
@@ -81,6 +86,68 @@ namespace Amadeus
         private void stopButton_Click(object sender, EventArgs e)
         {
             player.Stop();
+        }
+    
+
+        /// <summary>
+        /// The row of one block: its strongest FFT bin as the nearest note (A4 = 440 Hz = 57,
+        /// twelve notes an octave), searched only where Helper.NoteStr can name the note (C0 to
+        /// B9), at the block's peak level scaled to 0-64. A silent block has no note.
+        /// </summary>
+        internal static string Analyse(float[] block, int sampleRate)
+        {
+            var data = new Complex[block.Length];
+            float peak = 0;
+            for (int i = 0; i < block.Length; i++)
+            {
+                data[i].X = block[i];
+                peak = Math.Max(peak, Math.Abs(block[i]));
+            }
+            FastFourierTransform.FFT(true, 11, data);
+
+            int note = -1;
+            float strongest = 0;
+            for (int bin = 1; bin < data.Length / 2; bin++)
+            {
+                var n = (int)Math.Round(57 + 12 * Math.Log((double)bin * sampleRate / data.Length / 440, 2));
+                var power = data[bin].X * data[bin].X + data[bin].Y * data[bin].Y;
+                if (n >= 0 && n < 120 && power > strongest)
+                {
+                    note = n;
+                    strongest = power;
+                }
+            }
+            if (note == -1) return EmptyCell;
+            return Helper.ToMPT(Helper.NoteStr(note), (int)Math.Round(Math.Min(peak, 1) * 64));
+        }
+
+        private void openButton_Click(object sender, EventArgs e)
+        {
+            if (openFileDialog.ShowDialog(this) == DialogResult.OK) Open(openFileDialog.FileName);
+        }
+
+        internal void Open(string path)
+        {
+            processor?.Stop();
+            var reader = new AudioFileReader(path);
+            var sampleRate = reader.WaveFormat.SampleRate;
+            // The block is reused by the next read, so the row is worked out here.
+            processor = new Processor(reader, block => AppendRow(Analyse(block, sampleRate)));
+        }
+
+        private void processPlayButton_Click(object sender, EventArgs e)
+        {
+            if (processor == null) return;
+            player.Stop();
+            // Stopped before the box is cleared, so that no row of the last run comes after.
+            processor.Stop();
+            BeginInvoke(new Action(patternTextBox.Clear));
+            processor.Play();
+        }
+
+        private void processStopButton_Click(object sender, EventArgs e)
+        {
+            processor?.Stop();
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -98,6 +99,35 @@ namespace Amadeus.Tests
                 Assert.Equal(new object[] { "D4", "*-*-**-*-*-**" }, new[] { key.Value, scale.Value });
                 Assert.Equal("D4", form.module.GetParameter("key"));
                 Assert.Equal("*-*-**-*-*-**", form.module.GetParameter("scale"));
+            }
+        }
+    
+
+        [Fact]
+        public void AnOpenedFilePlaysARowOfItsPitchForEachBlock()
+        {
+            // Three blocks of C4 (261.63 Hz) at half level, then a silent block; stereo, which
+            // the processor mixes down to mono.
+            var path = Path.GetFullPath("c4.wav");
+            using (var writer = new WaveFileWriter(path, new WaveFormat(44100, 16, 2)))
+            {
+                for (int i = 0; i < 4 * Processor.BlockSize; i++)
+                {
+                    var s = i < 3 * Processor.BlockSize ? (float)(0.5 * Math.Sin(2 * Math.PI * 261.63 * i / 44100)) : 0;
+                    writer.WriteSample(s);
+                    writer.WriteSample(s);
+                }
+            }
+
+            using (var form = new ProcessorForm())
+            {
+                form.Show();
+                form.Open(path);
+                form.processPlayButton.PerformClick();
+                PumpUntil(() => form.patternTextBox.Lines.Length > 4);
+                form.processStopButton.PerformClick();
+                Assert.Equal(new[] { "|C-401v32...", "|C-401v32...", "|C-401v32...", "|...........", "" },
+                    form.patternTextBox.Lines);
             }
         }
     }
