@@ -87,7 +87,6 @@ namespace Amadeus
         {
             player.Stop();
         }
-    
 
         /// <summary>
         /// The row of one block: its strongest FFT bin as the nearest note (A4 = 440 Hz = 57,
