@@ -66,8 +66,9 @@ namespace Amadeus
                 for (var i = 0; i < scale.Length; i++)
                 {
                     // Scale position i means i semitones above the key. The default pattern gives
-                    // a major scale spanning one octave.
-                    if (scale[i] == '*') scaleNotes.Add(Helper.Transpose(key, i));
+                    // a major scale spanning one octave. Notes above B9 (119), the highest that
+                    // Helper.NoteStr can name, are left out.
+                    if (scale[i] == '*' && Helper.NoteInt(key) + i < 120) scaleNotes.Add(Helper.Transpose(key, i));
                 }
             }
 

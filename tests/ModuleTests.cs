@@ -59,6 +59,11 @@ namespace Amadeus.Tests
             var notes = Beats(new Module2(), 17).Select(c => c[0]).ToArray();
             Assert.Equal(new[] { "C4", "D4", "E4", "F4", "G4", "A4", "B4", "C5",
                 "B4", "A4", "G4", "F4", "E4", "D4", "C4", "", "C4" }, notes);
+
+            // From A9 only A9 and B9 can be named: the walk plays those and rests.
+            var module = new Module2();
+            module.SetParameter("key", "A9");
+            Assert.Equal(new[] { "A9", "B9", "A9", "" }, Beats(module, 4).Select(c => c[0]));
         }
 
         [Fact]
