@@ -16,14 +16,29 @@ namespace Amadeus
         bool[] noteon = new bool[12];
 
         /// <summary>
-        /// Chord mode starts in automatic selection.
+        /// Chord mode starts in automatic selection, with the first chord of the table ready for
+        /// manual mode. Reset builds the table that ValidateParameter checks chords against.
         /// </summary>
         public Module1()
         {
+            Reset();
             SetParameter("auto", "1");
+            SetParameter("chord", chords[0]);
         }
 
         public override string[] GetParameterNames() { return new string[] { "auto", "chord" }; }
+
+        public override bool ValidateParameter(string name, string value, out string message)
+        {
+            if (name == "chord" && !chordnotes.ContainsKey(value))
+            {
+                message = "Must be a chord. Eg. 'Am7'";
+                return false;
+            }
+
+            message = "";
+            return true;
+        }
 
         /// <summary>
         /// The fixed seed makes every playback produce the same chord and melody sequence.
@@ -71,8 +86,8 @@ namespace Amadeus
             // values while this module runs.
             bpm = 240;
 
-            // A new chord is picked only at bar starts. In manual mode the "chord" parameter must
-            // be a key of chordnotes, or the lookup throws.
+            // A new chord is picked only at bar starts. In manual mode the "chord" parameter is a
+            // key of chordnotes: the constructor sets one and ValidateParameter refuses the rest.
             if (beatCount % 8 == 0)
             {
                 if (GetParameter("auto") == "1")

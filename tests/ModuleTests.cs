@@ -47,6 +47,11 @@ namespace Amadeus.Tests
         {
             var module = new Module1();
             module.SetParameter("auto", "0");
+            // Until a chord is chosen the table's first plays; a chord not in the table is refused.
+            Assert.Equal("A3", Beats(module, 1)[0][0]);
+            string message;
+            Assert.False(module.ValidateParameter("chord", "Xm", out message));
+            Assert.Equal("Must be a chord. Eg. 'Am7'", message);
             module.SetParameter("chord", "D7");
             Assert.Equal(new[] { "D5", "F#5", "A5", "C6" }, Beats(module, 4).Select((c, i) => c[i]));
             module.SetParameter("chord", "C");
