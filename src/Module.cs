@@ -35,7 +35,7 @@ namespace Amadeus
         /// <summary>
         /// The default beat is silence on eight channels.
         /// </summary>
-        public virtual void Beat(ref int bmp, ref string[] channels)
+        public virtual void Beat(ref int bpm, ref string[] channels)
         {
             channels = new string[] { "", "", "", "", "", "", "", "" };
         }
