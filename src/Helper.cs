@@ -40,8 +40,7 @@ namespace Amadeus
 
         public static int NoteIntB(string value)
         {
-            var n = value;
-            return notes[n];
+            return notes[value];
         }
 
         /// <summary>
