@@ -101,15 +101,14 @@ namespace Amadeus
                 }
 
                 // Marks which of the 12 pitch classes belong to the chord, ignoring octave. The
-                // melody walk below only stops on marked classes. The local 'notes' shadows the
-                // field, which is why the pitch names are read through this.notes.
+                // melody walk below only stops on marked classes.
                 for (var i = 0; i < notes.Length; i++)
                 {
                     noteon[i] = false;
-                    var notes = chordnotes[chord];
-                    for (var m = 0; m < notes.Length; m++)
+                    var voicing = chordnotes[chord];
+                    for (var m = 0; m < voicing.Length; m++)
                     {
-                        if (this.notes[i] == notes[m].Substring(0, notes[m].Length - 1))
+                        if (notes[i] == voicing[m].Substring(0, voicing[m].Length - 1))
                         {
                             noteon[i] = true;
                         }
